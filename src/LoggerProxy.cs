@@ -1,6 +1,6 @@
 using System;
 
-using JetBrains.Annotations.ResharperAnnotations;
+using JetBrains.Annotations;
 
 using Evvovik.Connect.Logging.Interfaces;
 
