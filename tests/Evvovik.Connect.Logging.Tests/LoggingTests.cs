@@ -89,24 +89,24 @@ namespace Evvovik.Connect.Logging.Tests
         {
             MemoryTarget target = Configure(LogLevel.Debug, "System.String");
             INestedDiagnosticsContext ndc = GetLogger().NDC;
-            INestedDiagnosticsContext other = LogManager.GetLogger(typeof(string)).NDC;
+            IClassLogger other = LogManager.GetLogger(typeof(string));
             ndc.Clear();
 
             using (ndc.Push("x"))
             {
-                LogManager.GetLogger(typeof(string)).Log.Info("in");
+                other.Log.Info("in");
             }
-            LogManager.GetLogger(typeof(string)).Log.Info("out");
+            other.Log.Info("out");
 
             Assert.Equal(new[] { "System.String|Info|x|in|", "System.String|Info||out|" }, target.Logs);
 
             ndc.Push("a");
-            other.Push("b");
+            other.NDC.Push("b");
             ndc.Push("c");
-            Assert.Equal("c", other.TopMessage);
-            Assert.Equal(new[] { "c", "b", "a" }, other.GetAllMessages());
-            Assert.Equal("c", other.Pop());
-            other.Clear();
+            Assert.Equal("c", other.NDC.TopMessage);
+            Assert.Equal(new[] { "c", "b", "a" }, other.NDC.GetAllMessages());
+            Assert.Equal("c", other.NDC.Pop());
+            other.NDC.Clear();
             Assert.Empty(ndc.GetAllMessages());
         }
 
