@@ -78,9 +78,8 @@ namespace Evvovik.Connect.Logging.Core
         /// <param name="exception">An exception to be logged.</param>
         public void Fatal(object message, Exception exception)
         { 
-            // Only a string message survives the "as string" cast; any other object is passed as
-            // null, so its text is not logged, only the exception.
-            m_Logger.Fatal(message as string, exception);
+            // Any message object is logged by its text, together with the exception.
+            m_Logger.Fatal(message?.ToString(), exception);
         }
 
         /// <summary>
@@ -173,9 +172,8 @@ namespace Evvovik.Connect.Logging.Core
         /// <param name="exception">An exception to be logged.</param>
         public void Error(object message, Exception exception)
         {
-            // Only a string message survives the "as string" cast; other objects are passed as
-            // null.
-            m_Logger.Error(message as string, exception);
+            // Any message object is logged by its text, together with the exception.
+            m_Logger.Error(message?.ToString(), exception);
         }
 
         /// <summary>
@@ -264,9 +262,8 @@ namespace Evvovik.Connect.Logging.Core
         /// <param name="exception">An exception to be logged.</param>
         public void Warn(object message, Exception exception)
         {
-            // Only a string message survives the "as string" cast; other objects are passed as
-            // null.
-            m_Logger.Warn(message as string, exception);
+            // Any message object is logged by its text, together with the exception.
+            m_Logger.Warn(message?.ToString(), exception);
         }
 
         /// <summary>
@@ -355,9 +352,8 @@ namespace Evvovik.Connect.Logging.Core
         /// <param name="exception">An exception to be logged.</param>
         public void Info(object message, Exception exception)
         {
-            // Only a string message survives the "as string" cast; other objects are passed as
-            // null.
-            m_Logger.Info(message as string, exception);
+            // Any message object is logged by its text, together with the exception.
+            m_Logger.Info(message?.ToString(), exception);
         }
 
         /// <summary>
@@ -453,9 +449,8 @@ namespace Evvovik.Connect.Logging.Core
         /// <param name="exception">An exception to be logged.</param>
         public void Debug(object message, Exception exception)
         {
-            // Only a string message survives the "as string" cast; other objects are passed as
-            // null.
-            m_Logger.Debug(message as string, exception);
+            // Any message object is logged by its text, together with the exception.
+            m_Logger.Debug(message?.ToString(), exception);
         }
 
         /// <summary>

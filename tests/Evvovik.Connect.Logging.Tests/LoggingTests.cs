@@ -47,12 +47,14 @@ namespace Evvovik.Connect.Logging.Tests
             var comma = new NumberFormatInfo { NumberDecimalSeparator = "," };
 
             log.Error("failed", new InvalidOperationException("boom"));
+            log.Info(42, new InvalidOperationException("boom"));
             log.WarnFormat(comma, "x={0}", 1.5);
             log.Fatal(() => "generated");
 
             Assert.Equal(new[]
             {
                 Name + "|Error||failed|boom",
+                Name + "|Info||42|boom",
                 Name + "|Warn||x=1,5|",
                 Name + "|Fatal||generated|",
             }, target.Logs);
